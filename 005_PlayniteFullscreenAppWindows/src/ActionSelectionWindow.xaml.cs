@@ -1,0 +1,17 @@
+using Playnite.Controls;
+using Playnite.FullscreenApp.Controls;
+using Playnite.SDK.Models;
+using System.Windows.Controls;
+
+namespace Playnite.FullscreenApp.Windows
+{
+    public partial class ActionSelectionWindow : WindowBase
+    {
+        public ActionSelectionWindow()
+        {
+            InitializeComponent();
+            // Runs after InitializeComponent, so the window's XAML content is already loaded.
+            WindowTools.ConfigureChildWindow(this);
+        }
+    }
+}

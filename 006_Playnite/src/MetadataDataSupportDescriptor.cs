@@ -1,0 +1,31 @@
+namespace Playnite
+{
+    public class MetadataDataSupportDescriptor : IDescriptorItem
+    {
+        public string Id { get; }
+        public string Name { get; }
+        public bool CanMergeSources { get; set; }
+        public bool CanAppendToExistingData { get; set; }
+
+        /// <summary>
+        /// Both flags default to false; canMege sets CanMergeSources.
+        /// </summary>
+        public MetadataDataSupportDescriptor(
+            string id,
+            string name,
+            bool canMege = false,
+            bool canAppend = false)
+        {
+            Id = id;
+            Name = name;
+            CanMergeSources = canMege;
+            CanAppendToExistingData = canAppend;
+        }
+
+        public override string ToString()
+        {
+            // For example, name "Genres" and id "genres" give "Genres: genres".
+            return Name + ": " + Id;
+        }
+    }
+}
