@@ -1,6 +1,5 @@
 using CommunityToolkit.Mvvm.ComponentModel;
 using Playnite.SDK;
-using Playnite.SDK.Database;
 using System;
 using System.Collections.Generic;
 using ByteAether.Ulid;

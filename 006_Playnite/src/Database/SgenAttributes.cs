@@ -43,4 +43,42 @@ namespace Playnite.Database
         {
         }
     }
+
+    [AttributeUsage(AttributeTargets.Class)]
+    class WrapClassAttribute : Attribute
+    {
+        public WrapClassAttribute()
+        {
+        }
+    }
+
+    [AttributeUsage(AttributeTargets.Method)]
+    class WrapMethodAttribute : Attribute
+    {
+        public WrapMethodAttribute()
+        {
+        }
+    }
+
+    [AttributeUsage(AttributeTargets.Method)]
+    class GenerateBulkMethodAttribute : Attribute
+    {
+        public GenerateBulkMethodAttribute()
+        {
+        }
+    }
+
+    /// <summary>
+    /// Marks a partial property to be backed by a registered dependency property; DefaultValue is
+    /// the value that the registration gives it.
+    /// </summary>
+    [AttributeUsage(AttributeTargets.Property | AttributeTargets.Method)]
+    class DependencyPropertyAttribute : Attribute
+    {
+        public object DefaultValue { get; set; }
+
+        public DependencyPropertyAttribute()
+        {
+        }
+    }
 }

@@ -5,7 +5,7 @@ namespace Playnite.WebViews
     /// <summary>
     /// Data handed to ResourceLoadedCallback for one loaded resource, identified by its Uri.
     /// </summary>
-    public class WebViewResourceLoadedCallback
+    public partial class WebViewResourceLoadedCallback
     {
         public string Uri { get; set; }
         public byte[] ResourceContentBuffer { get; set; }

@@ -2,7 +2,7 @@ using System.IO;
 
 namespace Playnite.WebViews;
 
-public class WebViewResourceLoadedCallback
+public partial class WebViewResourceLoadedCallback
 {
     public Request Request { get; }
     public Response Response { get; }

@@ -1,0 +1,8 @@
+using System.Windows.Controls;
+
+namespace Playnite.FullscreenApp.Controls
+{
+    public class ItemsControlEx : ItemsControl
+    {
+    }
+}

@@ -1,0 +1,10 @@
+namespace Playnite.Common
+{
+    public static class StringExtensions
+    {
+        public static bool IsNullOrWhiteSpace(this string source)
+        {
+            return string.IsNullOrWhiteSpace(source);
+        }
+    }
+}

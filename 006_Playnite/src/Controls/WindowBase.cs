@@ -1,0 +1,8 @@
+using System.Windows;
+
+namespace Playnite.Controls
+{
+    public class WindowBase : Window
+    {
+    }
+}

@@ -1,0 +1,10 @@
+namespace Playnite.SDK
+{
+    public class CallbackArgs
+    {
+    }
+
+    public class DataCollectionChangeArgs<T>
+    {
+    }
+}

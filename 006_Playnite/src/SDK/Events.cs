@@ -1,0 +1,6 @@
+namespace Playnite.SDK.Events
+{
+    public enum ActiveGameState
+    {
+    }
+}

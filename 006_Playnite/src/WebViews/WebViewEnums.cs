@@ -1,0 +1,18 @@
+namespace Playnite.WebViews
+{
+    public enum UrlRequestStatus
+    {
+    }
+
+    public enum ResourceType
+    {
+    }
+
+    public enum CookieSameSite
+    {
+    }
+
+    public enum CookiePriority
+    {
+    }
+}
