@@ -24,7 +24,7 @@ public class EqualityTests
         Assert.Equal(new IconConfig("t", "p"), new IconConfig("t", "p"));
         Assert.NotEqual(new IconConfig("t", "p"), new IconConfig("t", "P"));
         Assert.Equal(new GameMediaFile("cover", "a"), new GameMediaFile("cover", "a"));
-        Assert.NotEqual(null, new GameMediaFile("cover", "a"));
+        Assert.False(new GameMediaFile("cover", "a").Equals(null));
 
         var filtering = new FilteringConfiguration { MatchAll = true, Filters = new ObservableCollection<ViewConfigFilterItem> { new ViewConfigFilterItem { FilterId = "f" } } };
         Assert.Equal(filtering, filtering.GetCopy());
@@ -62,7 +62,7 @@ public class EqualityTests
         Assert.Equal(new PlatformDefinition("pc", "PC"), new PlatformDefinition("pc", "Windows", 6));
         Assert.NotEqual(new PlatformDefinition("pc", "PC"), new PlatformDefinition("PC", "PC"));
         Assert.Equal(new RegionDefinition("eu", "Europe"), new RegionDefinition("eu", "EU", 1, new HashSet<string> { "EU" }, true));
-        Assert.NotEqual(null, new RegionDefinition("eu", "Europe"));
+        Assert.False(new RegionDefinition("eu", "Europe").Equals(null));
     }
 
     [Fact]
@@ -72,7 +72,7 @@ public class EqualityTests
         Assert.NotEqual(new IdImportableProperty("id"), new IdImportableProperty("ID"));
         Assert.Equal(new NameImportableProperty("Action"), new NameImportableProperty("action"));
         Assert.Equal(new SpecImportableProperty("pc_windows"), new SpecImportableProperty("PC_WINDOWS"));
-        Assert.NotEqual(null, new SpecImportableProperty("a"));
+        Assert.False(new SpecImportableProperty("a").Equals(null));
     }
 
     [Fact]

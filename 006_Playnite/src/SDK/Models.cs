@@ -1,7 +1,19 @@
 namespace Playnite.SDK.Models
 {
+    /// <summary>
+    /// A game that a library plug-in returns from its import: its name and the library's own id of it.
+    /// </summary>
     public class ImportableGame
     {
+        public string Name { get; }
+
+        public string GameId { get; }
+
+        public ImportableGame(string name, string gameId)
+        {
+            Name = name;
+            GameId = gameId;
+        }
     }
 
     public class MenuItemDescriptor

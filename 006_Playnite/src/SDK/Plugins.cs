@@ -1,3 +1,5 @@
+using System.Threading.Tasks;
+
 namespace Playnite.SDK.Plugins
 {
     public class PlayController
@@ -11,8 +13,12 @@ namespace Playnite.SDK.Plugins
         }
     }
 
-    public class InstallController
+    /// <summary>
+    /// One install action of a game; the host calls InstallAsync when the user picks it.
+    /// </summary>
+    public abstract class InstallController
     {
+        public abstract Task InstallAsync();
     }
 
     public class UninstallController
