@@ -124,16 +124,18 @@ namespace Playnite
         }
 
         /// <summary>
-        /// Filters is hashed by collection reference, while Equals compares it item by item. Two
-        /// configurations can be equal yet hash differently, and a copy never hashes like its
-        /// source.
+        /// Filters is hashed item by item, as Equals compares it, so a copy hashes like its source.
         /// </summary>
         public override int GetHashCode()
         {
             var hashCode = new HashCode();
             hashCode.Add(ShowHidden);
             hashCode.Add(MatchAll);
-            hashCode.Add(Filters);
+            foreach (var filter in Filters ?? Enumerable.Empty<ViewConfigFilterItem>())
+            {
+                hashCode.Add(filter);
+            }
+
             return hashCode.ToHashCode();
         }
 

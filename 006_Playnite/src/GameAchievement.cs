@@ -252,8 +252,9 @@ namespace Playnite
         /// <returns>Hash code for the object.</returns>
         public override int GetHashCode()
         {
-            // Includes every property compared by Equals. Because all of them are mutable, an
-            // instance must not change while it is stored in a hashed collection.
+            // Includes every property compared by Equals but Rarity, which Equals compares with a
+            // tolerance. Because all of them are mutable, an instance must not change while it is
+            // stored in a hashed collection.
             var hash = new System.HashCode();
             hash.Add(GameId);
             hash.Add(AchievementId);
@@ -263,7 +264,6 @@ namespace Playnite
             hash.Add(Progress);
             hash.Add(ProgressMax);
             hash.Add(UnlockDate);
-            hash.Add(Rarity);
             hash.Add(TypeId);
             hash.Add(TrophyId);
             hash.Add(Hidden);

@@ -28,6 +28,7 @@ public class EqualityTests
 
         var filtering = new FilteringConfiguration { MatchAll = true, Filters = new ObservableCollection<ViewConfigFilterItem> { new ViewConfigFilterItem { FilterId = "f" } } };
         Assert.Equal(filtering, filtering.GetCopy());
+        Assert.Contains(filtering.GetCopy(), new HashSet<FilteringConfiguration> { filtering });
         Assert.NotEqual(filtering, new FilteringConfiguration { MatchAll = true });
     }
 
