@@ -2,23 +2,11 @@
 // It holds only what the SDK calls (Ulid.New()) and hands the work on to the served Ulid package.
 namespace ByteAether.Ulid
 {
-    public readonly struct Ulid
+    public static class Ulid
     {
-        private readonly System.Ulid value;
-
-        private Ulid(System.Ulid value)
+        public static System.Ulid New()
         {
-            this.value = value;
-        }
-
-        public static Ulid New()
-        {
-            return new Ulid(System.Ulid.NewUlid());
-        }
-
-        public override string ToString()
-        {
-            return value.ToString();
+            return System.Ulid.NewUlid();
         }
     }
 }
