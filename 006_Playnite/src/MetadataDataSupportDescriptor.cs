@@ -8,17 +8,17 @@ namespace Playnite
         public bool CanAppendToExistingData { get; set; }
 
         /// <summary>
-        /// Both flags default to false; canMege sets CanMergeSources.
+        /// Both flags default to false; canMerge sets CanMergeSources.
         /// </summary>
         public MetadataDataSupportDescriptor(
             string id,
             string name,
-            bool canMege = false,
+            bool canMerge = false,
             bool canAppend = false)
         {
             Id = id;
             Name = name;
-            CanMergeSources = canMege;
+            CanMergeSources = canMerge;
             CanAppendToExistingData = canAppend;
         }
 

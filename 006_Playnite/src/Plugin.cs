@@ -1010,7 +1010,7 @@ namespace Playnite
             return null;
         }
 
-        public class GetGameFiltereDescriptorsArgs
+        public class GetGameFilterDescriptorsArgs
         {
         }
 
@@ -1018,7 +1018,7 @@ namespace Playnite
         /// Called when plugin is requesting to add new game filters.
         /// </summary>
         /// <returns>Collection of <see cref="GameFiltererDescriptor"/> with additional game filters.</returns>
-        public virtual ICollection<GameFiltererDescriptor> GetGameFilterDescriptors(GetGameFiltereDescriptorsArgs args)
+        public virtual ICollection<GameFiltererDescriptor> GetGameFilterDescriptors(GetGameFilterDescriptorsArgs args)
         {
             return new List<GameFiltererDescriptor>();
         }

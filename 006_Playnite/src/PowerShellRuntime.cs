@@ -33,7 +33,7 @@ public class PowerShellExecutionResult(object pipeResult, Exception error = null
     public Exception Error { get; } = error;
 }
 
-public class CreatePowerShellrutimeArgs
+public class CreatePowerShellRuntimeArgs
 {
     public string RuntimeName { get; set; }
 }
