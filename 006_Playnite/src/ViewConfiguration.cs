@@ -15,9 +15,9 @@ namespace Playnite
         /// </summary>
         internal static readonly ViewConfiguration Default = new ViewConfiguration
         {
-            Id = ViewConfiguration.LastUsedViewConfiguration,
-            SortByField = "Playnite.Name",
-            GroupByField = "Playnite.None",
+            Id = LastUsedViewConfiguration,
+            SortByField = BuiltInGameDataId.Name,
+            GroupByField = BuiltInGameDataId.None,
             GamesViewType = DesktopView.List
         };
 
