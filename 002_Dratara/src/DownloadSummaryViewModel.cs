@@ -41,7 +41,7 @@ namespace Dratara
         public bool CanCancel => FirstEntry?.CanCancel ?? false;
         public string PauseResumeText => FirstEntry?.PauseResumeText ?? Loc.Pause;
 
-        public System.Action OpenDownloadsWindowAction { get; set; }
+        public Action OpenDownloadsWindowAction { get; set; }
 
         internal void Add(DownloadEntry entry)
         {

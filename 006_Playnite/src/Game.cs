@@ -30,7 +30,7 @@ namespace Playnite
         {
             // Name and Id are set together with everything else, so the copy keeps this game's
             // identity; anything keyed by Id will see the copy as the same game.
-            var copy = new Game()
+            return new Game()
             {
                 SortingName = this.SortingName,
                 ReleaseDate = this.ReleaseDate?.GetCopy(),
@@ -80,7 +80,6 @@ namespace Playnite
                 Name = this.Name,
                 Id = this.Id
             };
-            return copy;
         }
 
         /// <summary>

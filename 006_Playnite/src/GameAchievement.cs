@@ -13,7 +13,7 @@ namespace Playnite
     /// </summary>
     [AddCopyMethod]
     [LibraryCollection(UseMemoryCache = true)]
-    public partial class GameAchievement : LibraryObject, System.IEquatable<GameAchievement>, ICopyable<GameAchievement>
+    public partial class GameAchievement : LibraryObject, IEquatable<GameAchievement>, ICopyable<GameAchievement>
     {
         /// <summary>
         /// Gets or sets id of a game.
@@ -125,8 +125,7 @@ namespace Playnite
             var combinedInput = gameId.ToLower() + achievementId.ToLower();
             // The result is a 32-character lowercase hex MD5 digest, and it is stable for the same
             // inputs.
-            var hash = Convert.ToHexStringLower(MD5.HashData(Encoding.UTF8.GetBytes(combinedInput)));
-            return hash;
+            return Convert.ToHexStringLower(MD5.HashData(Encoding.UTF8.GetBytes(combinedInput)));
         }
 
         /// <summary>
@@ -255,7 +254,7 @@ namespace Playnite
             // Includes every property compared by Equals but Rarity, which Equals compares with a
             // tolerance. Because all of them are mutable, an instance must not change while it is
             // stored in a hashed collection.
-            var hash = new System.HashCode();
+            var hash = new HashCode();
             hash.Add(GameId);
             hash.Add(AchievementId);
             hash.Add(Description);

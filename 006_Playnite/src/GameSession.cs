@@ -135,8 +135,7 @@ namespace Playnite
             var combinedInput = $"{gameId.ToLower()};{libraryId.ToLower()};{sessionId.ToLower()}";
             // MD5 yields 16 bytes, rendered as 32 lowercase hex characters. The same inputs always
             // give the same Id across runs.
-            var hash = Convert.ToHexStringLower(MD5.HashData(Encoding.UTF8.GetBytes(combinedInput)));
-            return hash;
+            return Convert.ToHexStringLower(MD5.HashData(Encoding.UTF8.GetBytes(combinedInput)));
         }
 
         /// <summary>

@@ -290,11 +290,11 @@ public class BasicSidebarItem : SidebarItem
         // every click.
         if (clickAction != null)
         {
-            clickAction?.Invoke(clickArgs);
+            clickAction(clickArgs);
         }
         else if (clickActionAsync != null)
         {
-            await clickActionAsync?.Invoke(clickArgs);
+            await clickActionAsync(clickArgs);
         }
     }
 
@@ -305,11 +305,11 @@ public class BasicSidebarItem : SidebarItem
         // is a no-op.
         if (disposeAction != null)
         {
-            disposeAction?.Invoke(disposeArgs);
+            disposeAction(disposeArgs);
         }
         else if (disposeActionAsync != null)
         {
-            await disposeActionAsync?.Invoke(disposeArgs);
+            await disposeActionAsync(disposeArgs);
         }
     }
 }

@@ -90,14 +90,14 @@ namespace Dratara.Backend
             return BackendHelpers.ExtractJobId(obj);
         }
 
-        public static async Task<System.Collections.Generic.List<PendingInstallDto>> GetPendingInstallsAsync(string baseUrl)
+        public static async Task<List<PendingInstallDto>> GetPendingInstallsAsync(string baseUrl)
         {
             string url = baseUrl.TrimEnd('/') + "/installs/pending";
             var resp = await BackendHttp.Http.GetAsync(url).ConfigureAwait(false);
             resp.EnsureSuccessStatusCode();
             string json = await resp.Content.ReadAsStringAsync().ConfigureAwait(false);
-            var dtos = Serialization.FromJson<System.Collections.Generic.List<PendingInstallDto>>(json);
-            return dtos ?? new System.Collections.Generic.List<PendingInstallDto>();
+            var dtos = Serialization.FromJson<List<PendingInstallDto>>(json);
+            return dtos ?? new List<PendingInstallDto>();
         }
 
         /// <summary>
@@ -149,7 +149,7 @@ namespace Dratara.Backend
         /// Any non-null job_id value is accepted and turned into text, so a numeric id such as 42
         /// becomes "42".
         /// </summary>
-        internal static string ExtractJobId(System.Collections.Generic.Dictionary<string, object> obj)
+        internal static string ExtractJobId(Dictionary<string, object> obj)
         {
             object idObj;
             if (obj != null && obj.TryGetValue("job_id", out idObj) && idObj != null)

@@ -8,13 +8,13 @@ namespace Dratara.Backend
 {
     public static class BackendJobs
     {
-        public static async Task<Dratara.Backend.JobDto> GetJobAsync(string baseUrl, string jobId)
+        public static async Task<JobDto> GetJobAsync(string baseUrl, string jobId)
         {
             string url = baseUrl.TrimEnd('/') + "/jobs/" + jobId;
             HttpResponseMessage resp = await BackendHttp.Http.GetAsync(url).ConfigureAwait(false);
             resp.EnsureSuccessStatusCode();
             string json = await resp.Content.ReadAsStringAsync().ConfigureAwait(false);
-            return Serialization.FromJson<Dratara.Backend.JobDto>(json);
+            return Serialization.FromJson<JobDto>(json);
         }
 
         public static async Task<bool> CancelJobAsync(string baseUrl, string jobId)
@@ -31,7 +31,7 @@ namespace Dratara.Backend
             {
                 throw new Exception(string.Format("CancelJob HTTP {0}: {1}", (int)resp.StatusCode, json));
             }
-            Dratara.Backend.JobResultDto result = Serialization.FromJson<Dratara.Backend.JobResultDto>(json);
+            JobResultDto result = Serialization.FromJson<JobResultDto>(json);
             // A null or unparseable-as-object result counts as failure; only an explicit ok: true
             // returns true.
             return result?.ok ?? false;
@@ -47,7 +47,7 @@ namespace Dratara.Backend
             {
                 throw new Exception(string.Format("PauseJob HTTP {0}: {1}", (int)resp.StatusCode, json));
             }
-            Dratara.Backend.JobResultDto result = Serialization.FromJson<Dratara.Backend.JobResultDto>(json);
+            JobResultDto result = Serialization.FromJson<JobResultDto>(json);
             // A 2xx response with ok false means the service declined the pause; this returns
             // false instead of throwing.
             return result?.ok ?? false;

@@ -43,8 +43,8 @@ namespace Playnite.Desktop
             {
                 // Removing before adding keeps one click handler when the template is applied more
                 // than once.
-                TextIcon?.RemoveHandler(MouseLeftButtonUpEvent, (MouseButtonEventHandler)TextIconOnMouseLeftButtonUp);
-                TextIcon?.AddHandler(MouseLeftButtonUpEvent, (MouseButtonEventHandler)TextIconOnMouseLeftButtonUp);
+                TextIcon.RemoveHandler(MouseLeftButtonUpEvent, (MouseButtonEventHandler)TextIconOnMouseLeftButtonUp);
+                TextIcon.AddHandler(MouseLeftButtonUpEvent, (MouseButtonEventHandler)TextIconOnMouseLeftButtonUp);
             }
         }
 
