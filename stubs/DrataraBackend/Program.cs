@@ -1,6 +1,6 @@
 // Replacement for the library plug-in's local backend service, which cannot be had here. A small
 // working service on HttpListener, bound to 127.0.0.1, that serves every route the client in
-// 002_Dratara/src/Backend calls. Its games come from games.json beside it (a sync reads the file
+// Dratara/Backend calls. Its games come from games.json beside it (a sync reads the file
 // again); its jobs move from queued through running to completed as they are polled, with byte
 // progress, and can be paused, resumed, cancelled or fail. Installs, repairs and uninstalls work on
 // the install folder on disk, and verify_sync, play-options and launch look at what is there.
