@@ -1,8 +1,6 @@
 using CommunityToolkit.Mvvm.ComponentModel;
-using Playnite.SDK.Plugins;
 using System;
 using System.Collections.Generic;
-using System.Linq;
 using System.Security.Cryptography;
 using System.Text;
 

@@ -1,6 +1,4 @@
 using CommunityToolkit.Mvvm.ComponentModel;
-using Playnite.SDK.Plugins;
-using System;
 using System.Collections.Generic;
 
 namespace Playnite

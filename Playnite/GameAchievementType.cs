@@ -1,5 +1,3 @@
-using Playnite.SDK.Plugins;
-using System;
 using System.Collections.Generic;
 
 namespace Playnite

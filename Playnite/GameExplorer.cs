@@ -1,5 +1,4 @@
 using CommunityToolkit.Mvvm.ComponentModel;
-using Playnite.Common;
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;

@@ -1,6 +1,5 @@
 using CommunityToolkit.Mvvm.ComponentModel;
 using System.Collections.Generic;
-using System.Diagnostics.CodeAnalysis;
 
 namespace Playnite
 {

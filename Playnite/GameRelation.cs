@@ -1,8 +1,4 @@
-using CommunityToolkit.Mvvm.ComponentModel;
-using Playnite.SDK;
-using System;
 using System.Collections.Generic;
-using ByteAether.Ulid;
 
 namespace Playnite
 {

@@ -1,11 +1,6 @@
 using System;
 using System.Collections.Generic;
-using System.Text.Json;
-using System.Windows;
-using System.Windows.Controls;
 using CommunityToolkit.Mvvm.ComponentModel;
-using Playnite.Common;
-using static Playnite.GameFilterer;
 
 namespace Playnite
 {

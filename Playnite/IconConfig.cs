@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Collections.Immutable;
 using CommunityToolkit.Mvvm.ComponentModel;
 
 namespace Playnite

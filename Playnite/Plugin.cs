@@ -5,8 +5,6 @@ using System.Threading;
 using System.Threading.Tasks;
 using Playnite.SDK.Models;
 using Playnite.SDK.Plugins;
-using System.Windows;
-using System.Linq;
 
 namespace Playnite
 {

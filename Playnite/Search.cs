@@ -2,11 +2,6 @@ using System.Collections.Generic;
 using System.Threading;
 using System.Threading.Tasks;
 using System;
-using CommunityToolkit.Mvvm.ComponentModel;
-using System.Runtime.CompilerServices;
-using System.Linq;
-using System.ComponentModel;
-using System.ComponentModel.DataAnnotations;
 
 namespace Playnite;
 

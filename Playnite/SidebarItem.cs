@@ -1,8 +1,5 @@
-using ByteAether.Ulid;
 using CommunityToolkit.Mvvm.ComponentModel;
-using System.Runtime.CompilerServices;
 using System.Threading.Tasks;
-using System.Text.Json.Serialization;
 using System.Windows.Controls;
 using System.Windows;
 using System.Collections.Generic;

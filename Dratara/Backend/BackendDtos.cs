@@ -1,6 +1,4 @@
 using System.Collections.Generic;
-using System.Net.Http;
-using Playnite.SDK.Data;
 
 namespace Dratara.Backend
 {

@@ -1,5 +1,3 @@
-using Playnite.SDK.Data;
-
 namespace Dratara.Backend
 {
     /// <summary>

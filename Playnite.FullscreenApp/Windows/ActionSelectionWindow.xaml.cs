@@ -1,7 +1,4 @@
 using Playnite.Controls;
-using Playnite.FullscreenApp.Controls;
-using Playnite.SDK.Models;
-using System.Windows.Controls;
 
 namespace Playnite.FullscreenApp.Windows
 {

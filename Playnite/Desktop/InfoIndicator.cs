@@ -1,6 +1,3 @@
-using CommunityToolkit.Mvvm.DependencyInjection;
-using CommunityToolkit.Mvvm.Messaging.Messages;
-using System;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;

@@ -1,5 +1,3 @@
-using System;
-
 namespace Playnite.WebViews
 {
     /// <summary>
